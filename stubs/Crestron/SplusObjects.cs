@@ -47,9 +47,11 @@ namespace Crestron.Logos.SplusObjects
         internal void OnOutputChanged(object output, string value)
         {
             Action<string, string> changed = OutputChanged;
+            if (changed == null)
+                return;
             foreach (FieldInfo field in GetType().GetFields(SignalFields))
             {
-                if (changed != null && field.GetValue(this) == output)
+                if (field.GetValue(this) == output)
                     changed(field.Name, value);
             }
         }

@@ -187,9 +187,10 @@ namespace Crestron.Logos.SplusLibrary
         public static string Remove(string match, CrestronString source)
         {
             string text = source;
-            int end = Find(match, text) - 1 + match.Length;
-            if (end < match.Length)
+            int position = Find(match, text);
+            if (position == 0)
                 return "";
+            int end = position - 1 + match.Length;
             source.UpdateValue(text.Substring(end));
             return text.Substring(0, end);
         }

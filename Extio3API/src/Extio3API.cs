@@ -70,8 +70,7 @@ namespace Extio3API
                 HttpsClientResponse httpsClientResponse = client.Dispatch(httpsClientRequest);
                 if (httpsClientResponse.Code == 200)
                 {
-                    var responce = httpsClientResponse.ContentString;
-                    JObject context = JObject.Parse(responce);
+                    JObject context = JObject.Parse(httpsClientResponse.ContentString);
                     JArray source = (JArray)context["context"]["rxSettings"]["fastSwitchUnits"];
                     string productName = context["context"]["commonInformation"]["productName"].ToString();
                     string friendlyName = context["context"]["commonSettings"]["friendlyName"].ToString();
